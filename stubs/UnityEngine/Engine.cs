@@ -119,7 +119,7 @@ namespace UnityEngine
         {
             if (index < 0 || index >= scenes.Length)
             {
-                Debug.Log("scene " + asked + " is not in the build");
+                Debug.Log(asked + " is not in the build and does not load");
                 return;
             }
             pendingScene = index;
