@@ -73,6 +73,7 @@ public class PausedScreen : MonoBehaviour {
             // Reset runs before loading scene 1 so no score, lives or pause state carries over.
             StaticGameData.ResetGame();
             StaticGameData.PlayGame = false;
+            Time.timeScale = 1;
             Application.LoadLevel(1);
         } // End of exit button GUI.
 

@@ -35,6 +35,18 @@ static class Run
     }
 
     /// <summary>
+    /// The scene loads after about that many seconds, not before.
+    /// </summary>
+    public static void LoadsAfter(float seconds, string scene)
+    {
+        string before = Engine.Scene;
+        Seconds(seconds - 0.1f);
+        Assert.Equal(before, Engine.Scene);
+        Seconds(0.2f);
+        Assert.Equal(scene, Engine.Scene);
+    }
+
+    /// <summary>
     /// Asks for the scene, which loads at the end of a frame.
     /// </summary>
     public static void Go(string scene)
