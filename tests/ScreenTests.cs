@@ -5,6 +5,16 @@ public class ScreenTests
 {
     static readonly string[] LevelsInTheBuild = { "GameTwo", "GameThree", "GameTwo", "GameThree", "GameTwo", "GameThree" };
 
+    /// <summary>
+    /// Starts into the title with only levels that are in the build, that many of them played.
+    /// </summary>
+    static void StartWithLevelsInTheBuild(int levelsPlayed)
+    {
+        Run.Start();
+        StaticGameData.levelArray = (string[])LevelsInTheBuild.Clone();
+        StaticGameData.currentlevelNumber = levelsPlayed;
+    }
+
     [Fact]
     public void StartLoadsTheSavedHighScoreAndGoesToTheTitleKeepingTheMusic()
     {
@@ -78,11 +88,9 @@ public class ScreenTests
     [Fact]
     public void TheWonScreenAddsTheScoreOnceAndNextLoadsTheNextLevel()
     {
-        Run.Start();
-        StaticGameData.levelArray = (string[])LevelsInTheBuild.Clone();
+        StartWithLevelsInTheBuild(1);
         StaticGameData.totalScore = 100;
         StaticGameData.lastScore = 5;
-        StaticGameData.currentlevelNumber = 1;
 
         Run.Go("GameWin");
         Run.Seconds(0.5f);
@@ -97,9 +105,7 @@ public class ScreenTests
     [Fact]
     public void AfterThreeLevelsTheWonScreenShowsTheFasterScreenAndSpeedsUp()
     {
-        Run.Start();
-        StaticGameData.levelArray = (string[])LevelsInTheBuild.Clone();
-        StaticGameData.currentlevelNumber = 3;
+        StartWithLevelsInTheBuild(3);
         Run.Go("GameWin");
         Engine.Frame();
 
@@ -115,9 +121,7 @@ public class ScreenTests
     [Fact]
     public void TheLostScreenTakesALifeAndShowsTheLevelsGrave()
     {
-        Run.Start();
-        StaticGameData.levelArray = (string[])LevelsInTheBuild.Clone();
-        StaticGameData.currentlevelNumber = 1;
+        StartWithLevelsInTheBuild(1);
 
         Run.Go("GameLost");
         Run.Seconds(0.1f);
@@ -133,9 +137,7 @@ public class ScreenTests
     [Fact]
     public void OnTheLastLifeTheLostScreenAsksForGameOver()
     {
-        Run.Start();
-        StaticGameData.levelArray = (string[])LevelsInTheBuild.Clone();
-        StaticGameData.currentlevelNumber = 3;
+        StartWithLevelsInTheBuild(3);
         StaticGameData.lives = 1;
         Run.Go("GameLost");
         Run.Seconds(0.1f);
