@@ -163,8 +163,8 @@ public class GameThreeManager : MonoBehaviour {
 		// A bale more than 0.5 units off the target spot fails the game.
 		if(_diffence > 0.5f){failedGame = true;}
 		// Dividing by 10 and then multiplying by 10 leaves the distance unchanged, so this is 200
-		// times the distance; for example, 0.25 units off adds 50.
-		int _scoreToAdd = (int)(200 * (((_diffence/10) * 10)));
+		// less 200 times the distance; for example, 0.25 units off adds 150.
+		int _scoreToAdd = (int)(200 * (1 - ((_diffence/10) * 10)));
 		_scoreToAdd = Mathf.Clamp(_scoreToAdd, 0, 200);
 		score += _scoreToAdd;
 		

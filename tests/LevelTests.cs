@@ -102,6 +102,7 @@ public class LevelTests
 
         Assert.Equal(4, bales);
         Assert.Equal("GameWin", Engine.Scene);
+        Assert.InRange(StaticGameData.lastScore, 640, 800);
     }
 
     [Fact]
