@@ -423,7 +423,7 @@ public class LoadedAssets : MonoBehaviour
 
 		plank = Resources.Load("GameTwo/Plank") as Texture2D;
 		// Loaded as a Sprite, unlike the textures around it.
-		playerNockedOut = Resources.Load("GameFive/clive_hit_before_quad")as Sprite;
+		playerNockedOut = Resources.Load("GameFive/clive_hit_before_quad", typeof(Sprite))as Sprite;
 		
 		mainMenuButton = Resources.Load("GameEndScreens/BackToMenu")as Texture2D;
 		playAgain = Resources.Load("GameEndScreens/PlayAgain")as Texture2D;

@@ -26,6 +26,7 @@ public class ScreenTests
         Assert.Contains("game start", log);
         Assert.Equal("TitleScreen", Engine.Scene);
         Assert.NotNull(GameObject.Find("BackgroundMusic"));
+        Assert.NotNull(LoadedAssets.playerNockedOut);
     }
 
     [Fact]

@@ -48,6 +48,15 @@ namespace UnityEngine
             return null;
         }
 
+        /// <summary>
+        /// As Load; asked for a Sprite, a .png gives a Sprite named PATH.
+        /// </summary>
+        public static Object Load(string path, Type type)
+        {
+            Object asset = Load(path);
+            return type == typeof(Sprite) && asset is Texture2D ? new Sprite { name = path } : asset;
+        }
+
         static int BigEndian(byte[] bytes, int at)
         {
             return bytes[at] << 24 | bytes[at + 1] << 16 | bytes[at + 2] << 8 | bytes[at + 3];
