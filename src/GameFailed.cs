@@ -80,10 +80,15 @@ public class GameFailed : MonoBehaviour
 			// the background.
 			float factor = ratio-0.2f;
 			GUI.DrawTexture(new Rect(Screen.width/2 - speedScreen.width*factor/2f, Screen.height/2 - speedScreen.height*factor/2f, speedScreen.width*factor, speedScreen.height*factor), speedScreen);
-			speedScreenCounter += Time.deltaTime;
-			// The counter grows by frame time only while this branch draws, so the speed-up and
-			// reshuffle wait about three seconds.
+			// OnGUI runs for several events a frame; the counter grows by frame time on the repaint
+			// alone, and only while this branch draws, so the speed-up and reshuffle wait about three
+			// seconds.
+			if (Event.current.type == EventType.Repaint) {
+				speedScreenCounter += Time.deltaTime;
+			}
 			if (speedScreenCounter >= 3f) {
+				// Reset, so the events left before the load do not speed up and reshuffle again.
+				speedScreenCounter = 0;
 				StaticGameData.IncreseGameSpeed();
 				StaticGameData.RandomiseLevels();
 				// currentlevelNumber was reset to 0 before the speed screen, so this loads the
@@ -137,6 +142,6 @@ public class GameFailed : MonoBehaviour
 
 		GUI.color = Color.white;
 		int displayScore = StaticGameData.lastScore * StaticGameData.scoreMultiplyer;
-		GUI.Label(new Rect(Screen.width/2*ratio + 50f*ratio, Screen.height/2 - 60f*ratio, 300, 20), displayScore.ToString(), GS);
+		GUI.Label(new Rect(Screen.width/2 + 50f*ratio, Screen.height/2 - 60f*ratio, 300, 20), displayScore.ToString(), GS);
 	}
 }

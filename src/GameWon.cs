@@ -162,9 +162,14 @@ public class GameWon : MonoBehaviour
 			GUI.DrawTexture (new Rect (Screen.width / 2 - (speedScreen.width * scaleSS) / 2, Screen.height / 2 - (speedScreen.height * scaleSS) / 2, speedScreen.width * scaleSS, speedScreen.height * scaleSS), speedScreen);
 
 			// Scaled by speedMultiplyer, so the faster screen stays up for a shorter real time as
-			// the game speeds up. At multiplier 1 that is about 2 seconds.
-			speedScreenCounter += (Time.deltaTime * StaticGameData.speedMultiplyer);
+			// the game speeds up. At multiplier 1 that is about 2 seconds. OnGUI runs for several
+			// events a frame, so the counter grows on the repaint alone.
+			if (Event.current.type == EventType.Repaint) {
+				speedScreenCounter += (Time.deltaTime * StaticGameData.speedMultiplyer);
+			}
 			if (speedScreenCounter >= 2) {
+				// Reset, so the events left before the load do not speed up and reshuffle again.
+				speedScreenCounter = 0;
 				StaticGameData.IncreseGameSpeed ();
 				StaticGameData.RandomiseLevels ();
 				Application.LoadLevel (StaticGameData.levelArray [StaticGameData.currentlevelNumber]);
@@ -224,7 +229,7 @@ public class GameWon : MonoBehaviour
 		
 			int score = StaticGameData.lastScore * StaticGameData.scoreMultiplyer;
 		
-			GUI.Label (new Rect (Screen.width / 2 * buttonScale + 50 * buttonScale, Screen.height / 2 - 60 * buttonScale, 300, 20), score.ToString (), GS);
+			GUI.Label (new Rect (Screen.width / 2 + 50 * buttonScale, Screen.height / 2 - 60 * buttonScale, 300, 20), score.ToString (), GS);
 			GUI.DrawTextureWithTexCoords (new Rect (Screen.width / 2 - width / 2 + 80 * buttonScale, Screen.height / 2 - height / 2 + 140 * buttonScale, 284 * buttonScale, 401 * buttonScale), LoadedAssets.cliveWaveEnd, new Rect (0.166666667f * X, Y, 0.16666667f, 0.5f)); 
 			// A negative width mirrors the eyes texture horizontally. Eyes set to 0 or 0.5 picks
 			// the open or closed half.

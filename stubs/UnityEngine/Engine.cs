@@ -252,5 +252,15 @@ namespace UnityEngine
         /// Where the last click was.
         /// </summary>
         public Vector2 mousePosition;
+
+        /// <summary>
+        /// OnGUI is called once a frame, and that call is the frame's repaint.
+        /// </summary>
+        public EventType type = EventType.Repaint;
+    }
+
+    public enum EventType
+    {
+        Repaint
     }
 }
