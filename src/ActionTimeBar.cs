@@ -26,8 +26,8 @@ public class ActionTimeBar : MonoBehaviour {
 		
 	void OnGUI(){
 		float aspectRatio = 0;
-		float widthRatio = (float)Screen.width/(float)LoadedAssets.titleBackground.width;;
-		float heightRatio = (float)Screen.height/(float)LoadedAssets.titleBackground.height;
+		float widthRatio = (float)Screen.width/LoadedAssets.titleBackground.width;
+		float heightRatio = (float)Screen.height/LoadedAssets.titleBackground.height;
 		aspectRatio = Mathf.Min(widthRatio, heightRatio);
 		// Unlike the other screens, this clamps at 0.5 and adds no 30% boost.
 		aspectRatio = Mathf.Clamp(aspectRatio, 0.5f, 1);

@@ -172,8 +172,8 @@ public class GameThreeManager : MonoBehaviour {
 
 	void OnGUI(){
 		float aspectRatio = 0;
-		float widthRatio = (float)Screen.width/(float)LoadedAssets.titleBackground.width;;
-		float heightRatio = (float)Screen.height/(float)LoadedAssets.titleBackground.height;
+		float widthRatio = (float)Screen.width/LoadedAssets.titleBackground.width;
+		float heightRatio = (float)Screen.height/LoadedAssets.titleBackground.height;
 		aspectRatio = Mathf.Min(widthRatio, heightRatio);
 		aspectRatio = Mathf.Clamp(aspectRatio, 0.4f, 1);
 		// The 30% boost comes after the clamp, so the final scale lies between 0.52 and 1.3.

@@ -248,8 +248,8 @@ public class GameTwoManager : MonoBehaviour {
 	
 	void OnGUI(){
 		float aspectRatio = 0;
-		float widthRatio = (float)Screen.width/(float)LoadedAssets.titleBackground.width;;
-		float heightRatio = (float)Screen.height/(float)LoadedAssets.titleBackground.height;
+		float widthRatio = (float)Screen.width/LoadedAssets.titleBackground.width;
+		float heightRatio = (float)Screen.height/LoadedAssets.titleBackground.height;
 		aspectRatio = Mathf.Min(widthRatio, heightRatio);
 		aspectRatio = Mathf.Clamp(aspectRatio, 0.4f, 1);
 		aspectRatio += aspectRatio*0.3f;

@@ -35,8 +35,8 @@ public class PausedToggleButton : MonoBehaviour {
         float smallest = 0;
         // Scale comes from the title background size so the button matches the title screen
         // layout.
-        float widthAspect = (float)Screen.width / (float)LoadedAssets.titleBackground.width;
-        float heighAspect = (float)Screen.height / (float)LoadedAssets.titleBackground.height;
+        float widthAspect = (float)Screen.width / LoadedAssets.titleBackground.width;
+        float heighAspect = (float)Screen.height / LoadedAssets.titleBackground.height;
 
         smallest = Mathf.Min(widthAspect, heighAspect);
 

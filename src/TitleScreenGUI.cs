@@ -199,8 +199,8 @@ public class TitleScreenGUI : MonoBehaviour
         float s;
         // Ratio of screen to title background; the smaller ratio fits art inside the screen, the
         // larger one fills it.
-        float widthAspect = (float)Screen.width / (float)LoadedAssets.titleBackground.width;
-        float heighAspect = (float)Screen.height / (float)LoadedAssets.titleBackground.height;
+        float widthAspect = (float)Screen.width / LoadedAssets.titleBackground.width;
+        float heighAspect = (float)Screen.height / LoadedAssets.titleBackground.height;
 
         // Integer division, so s holds a whole number only.
         s = Screen.width / Screen.height;
