@@ -78,8 +78,8 @@ public class GameFailed : MonoBehaviour
 		if (displaySpeedScreen) {
 			// At the minimum ratio of 0.3 this gives 0.1, so the speed image is drawn smaller than
 			// the background.
-			float factor = ratio-0.2f;
-			GUI.DrawTexture(new Rect(Screen.width/2 - speedScreen.width*factor/2f, Screen.height/2 - speedScreen.height*factor/2f, speedScreen.width*factor, speedScreen.height*factor), speedScreen);
+			float speedScreenScale = ratio-0.2f;
+			GUI.DrawTexture(new Rect(Screen.width/2 - speedScreen.width*speedScreenScale/2f, Screen.height/2 - speedScreen.height*speedScreenScale/2f, speedScreen.width*speedScreenScale, speedScreen.height*speedScreenScale), speedScreen);
 			// OnGUI runs for several events a frame; the counter grows by frame time on the repaint
 			// alone, and only while this branch draws, so the speed-up and reshuffle wait about three
 			// seconds.
@@ -103,9 +103,9 @@ public class GameFailed : MonoBehaviour
 
 		GUI.DrawTexture(new Rect(Screen.width/2 - width/2f, Screen.height/2 - height/2f + 150f*ratio, grave.width*ratio, grave.height*ratio), grave);
 
-		float factorX = ratio;
-		factorX = Mathf.Clamp(factorX, 0.5f, 0.7f);
-		Rect buttonRect = new Rect(Screen.width/2 - nextButton.width*nextButtonScale*factorX/2f + 200f*ratio, Screen.height/2 - height/2f - nextButton.height*factorX/2f*nextButtonScale + 450f*ratio, nextButton.width*nextButtonScale*factorX, nextButton.height*nextButtonScale*factorX);
+		float buttonScale = ratio;
+		buttonScale = Mathf.Clamp(buttonScale, 0.5f, 0.7f);
+		Rect buttonRect = new Rect(Screen.width/2 - nextButton.width*nextButtonScale*buttonScale/2f + 200f*ratio, Screen.height/2 - height/2f - nextButton.height*buttonScale/2f*nextButtonScale + 450f*ratio, nextButton.width*nextButtonScale*buttonScale, nextButton.height*nextButtonScale*buttonScale);
 		
 		if (buttonRect.Contains(Event.current.mousePosition)) {
 			// Grows by 0.05 per OnGUI call while hovered, held between 0.7 and 0.8; the first call

@@ -13,7 +13,7 @@ public class GameWon : MonoBehaviour
 	public Texture2D waveSprite;
 	float Xclock = 0;
 	float X = 0;
-	int loopCounter = 0;
+	int frameIndex = 0;
 	float Y = 0.5f;
 	float Eyes = 0;
 	float eyesClock = 0;
@@ -108,15 +108,15 @@ public class GameWon : MonoBehaviour
 		Xclock += Time.deltaTime;
 		if (Xclock >= 0.08f) {
 			Xclock = 0;
-			loopCounter++;
+			frameIndex++;
 		}
 		// Wraps back to the first frame after the last of the 30 frames, about 2.4 seconds per
 		// full cycle at 0.08 s per frame.
-		if (loopCounter >= animationFrameList.Count) {
-			loopCounter = 0;
+		if (frameIndex >= animationFrameList.Count) {
+			frameIndex = 0;
 		}
-		X = animationFrameList [loopCounter].x;
-		Y = animationFrameList [loopCounter].y;
+		X = animationFrameList [frameIndex].x;
+		Y = animationFrameList [frameIndex].y;
 	
 		//  clive eyes blink
 		eyesClock += Time.deltaTime;
@@ -141,25 +141,25 @@ public class GameWon : MonoBehaviour
 		float width = LoadedAssets.levelLostBackground.width;
 		float height = LoadedAssets.levelLostBackground.height;
 	
-		float buttonScale = 0;
+		float ratio = 0;
 	
-		float widthDivider = Screen.width / width;
-		float heightDivider = Screen.height / height;
+		float widthRatio = Screen.width / width;
+		float heightRatio = Screen.height / height;
 	
-		buttonScale = Mathf.Min (widthDivider, heightDivider);
+		ratio = Mathf.Min (widthRatio, heightRatio);
 		// The background is never drawn larger than its own pixel size, nor smaller than 30%.
-		buttonScale = Mathf.Clamp (buttonScale, 0.3f, 1f);
+		ratio = Mathf.Clamp (ratio, 0.3f, 1f);
 
-		width *= buttonScale;
-		height *= buttonScale;
+		width *= ratio;
+		height *= ratio;
 
 		if (displaySpeedScreen) {
 	
-			// Drawn 0.2 smaller than the other art. At the lowest buttonScale of 0.3 this gives
+			// Drawn 0.2 smaller than the other art. At the lowest ratio of 0.3 this gives
 			// 0.1.
-			float scaleSS = buttonScale-0.2f;
+			float speedScreenScale = ratio-0.2f;
 
-			GUI.DrawTexture (new Rect (Screen.width / 2 - (speedScreen.width * scaleSS) / 2, Screen.height / 2 - (speedScreen.height * scaleSS) / 2, speedScreen.width * scaleSS, speedScreen.height * scaleSS), speedScreen);
+			GUI.DrawTexture (new Rect (Screen.width / 2 - (speedScreen.width * speedScreenScale) / 2, Screen.height / 2 - (speedScreen.height * speedScreenScale) / 2, speedScreen.width * speedScreenScale, speedScreen.height * speedScreenScale), speedScreen);
 
 			// Scaled by speedMultiplyer, so the faster screen stays up for a shorter real time as
 			// the game speeds up. At multiplier 1 that is about 2 seconds. OnGUI runs for several
@@ -178,24 +178,24 @@ public class GameWon : MonoBehaviour
 		} else {
 		
 			GUI.DrawTexture (new Rect (Screen.width / 2 - width / 2, Screen.height / 2 - height / 2, width, height), LoadedAssets.levelLostBackground);
-			GUI.DrawTexture (new Rect (Screen.width / 2 - (LoadedAssets.levelComplete.width * buttonScale) / 2, Screen.height / 2 - height / 2 + 20 * buttonScale, LoadedAssets.levelComplete.width * buttonScale, LoadedAssets.levelComplete.height * buttonScale), LoadedAssets.levelComplete);
+			GUI.DrawTexture (new Rect (Screen.width / 2 - (LoadedAssets.levelComplete.width * ratio) / 2, Screen.height / 2 - height / 2 + 20 * ratio, LoadedAssets.levelComplete.width * ratio, LoadedAssets.levelComplete.height * ratio), LoadedAssets.levelComplete);
 		
-			float buttonScaleSpec = buttonScale;
+			float buttonScale = ratio;
 			// The next button uses a narrower 0.5-0.7 range so it stays clickable on small
 			// screens.
-			buttonScaleSpec = Mathf.Clamp (buttonScaleSpec, 0.5f, 0.7f);
+			buttonScale = Mathf.Clamp (buttonScale, 0.5f, 0.7f);
 		
-			Rect someRect = new Rect (Screen.width / 2 - (nextButton.width * nextButtonScale * buttonScaleSpec) / 2 + 200 * buttonScale, Screen.height / 2 - height / 2 - (nextButton.height * buttonScaleSpec) / 2 * nextButtonScale + 450 * buttonScale, nextButton.width * nextButtonScale * buttonScaleSpec, nextButton.height * nextButtonScale * buttonScaleSpec);
+			Rect buttonRect = new Rect (Screen.width / 2 - (nextButton.width * nextButtonScale * buttonScale) / 2 + 200 * ratio, Screen.height / 2 - height / 2 - (nextButton.height * buttonScale) / 2 * nextButtonScale + 450 * ratio, nextButton.width * nextButtonScale * buttonScale, nextButton.height * nextButtonScale * buttonScale);
 			// The hover grows or shrinks the button by 0.05 per OnGUI event, kept between 0.7 and
 			// 0.8. The rect is taken before the change, so the new size shows on the next event.
-			if (someRect.Contains (Event.current.mousePosition)) {
+			if (buttonRect.Contains (Event.current.mousePosition)) {
 				nextButtonScale += 0.05f;		
 				nextButtonScale = Mathf.Clamp (nextButtonScale, 0.7f, 0.8f);
 			} else {
 				nextButtonScale -= 0.05f;		
 				nextButtonScale = Mathf.Clamp (nextButtonScale, 0.7f, 0.8f);		
 			}
-			if (GUI.Button (someRect, nextButton, GUIStyle.none)) {
+			if (GUI.Button (buttonRect, nextButton, GUIStyle.none)) {
 			
 				audioSource.clip = LoadedAssets.button;		
 				audioSource.Play ();
@@ -229,11 +229,11 @@ public class GameWon : MonoBehaviour
 		
 			int score = StaticGameData.lastScore * StaticGameData.scoreMultiplyer;
 		
-			GUI.Label (new Rect (Screen.width / 2 + 50 * buttonScale, Screen.height / 2 - 60 * buttonScale, 300, 20), score.ToString (), GS);
-			GUI.DrawTextureWithTexCoords (new Rect (Screen.width / 2 - width / 2 + 80 * buttonScale, Screen.height / 2 - height / 2 + 140 * buttonScale, 284 * buttonScale, 401 * buttonScale), LoadedAssets.cliveWaveEnd, new Rect (0.166666667f * X, Y, 0.16666667f, 0.5f)); 
+			GUI.Label (new Rect (Screen.width / 2 + 50 * ratio, Screen.height / 2 - 60 * ratio, 300, 20), score.ToString (), GS);
+			GUI.DrawTextureWithTexCoords (new Rect (Screen.width / 2 - width / 2 + 80 * ratio, Screen.height / 2 - height / 2 + 140 * ratio, 284 * ratio, 401 * ratio), LoadedAssets.cliveWaveEnd, new Rect (0.166666667f * X, Y, 0.16666667f, 0.5f)); 
 			// A negative width mirrors the eyes texture horizontally. Eyes set to 0 or 0.5 picks
 			// the open or closed half.
-			GUI.DrawTextureWithTexCoords (new Rect (Screen.width / 2 - width / 2 + 245 * buttonScale, Screen.height / 2 - height / 2 + 177 * buttonScale, (-110 * buttonScale), 86 * buttonScale), LoadedAssets.titleCharacterEyes, new Rect (Eyes, 0, 0.5f, 1f)); 
+			GUI.DrawTextureWithTexCoords (new Rect (Screen.width / 2 - width / 2 + 245 * ratio, Screen.height / 2 - height / 2 + 177 * ratio, (-110 * ratio), 86 * ratio), LoadedAssets.titleCharacterEyes, new Rect (Eyes, 0, 0.5f, 1f)); 
 		}
 	}
 }

@@ -36,7 +36,7 @@ public class TitleScreenGUI : MonoBehaviour
     float Xclock;
     float eyesClock;
     float eyesRandomValue;
-    int loopCounter;
+    int frameIndex;
     float backgroundHeight = 0;
     float backgroundWidth = 0;
     
@@ -146,17 +146,17 @@ public class TitleScreenGUI : MonoBehaviour
         if (Xclock >= 0.08f)
         {
             Xclock = 0.0f;
-            loopCounter++;
+            frameIndex++;
         } //End of gameTime reset.
 
         // Wraps back to the first frame once past the end of the list.
-        if (loopCounter >= animationFrameList.Count)
+        if (frameIndex >= animationFrameList.Count)
         {
-            loopCounter = 0;
+            frameIndex = 0;
         }
 
-        X = animationFrameList[loopCounter].x;
-        Y = animationFrameList[loopCounter].y;
+        X = animationFrameList[frameIndex].x;
+        Y = animationFrameList[frameIndex].y;
 
         eyesClock += Time.deltaTime;
         // Eyes switch to the closed half for 0.2 seconds, then wait a new random 1.3 to 2 seconds;
