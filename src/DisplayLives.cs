@@ -7,18 +7,18 @@ public class DisplayLives : MonoBehaviour {
 	
 	void OnGUI()
 	{
-		float widthDesigned = 0.0f;
+		float scale = 0.0f;
 		
 		
-		float widthScreen = (float)Screen.width/ LoadedAssets.titleBackground.width;
-        float heightScreen = (float)Screen.height/ LoadedAssets.titleBackground.height;
+		float widthRatio = (float)Screen.width/ LoadedAssets.titleBackground.width;
+        float heightRatio = (float)Screen.height/ LoadedAssets.titleBackground.height;
 		
 		// Scale is the tighter of the two screen-to-background ratios, kept between 0.3 and 1.0.
-		widthDesigned = Mathf.Min(widthScreen, heightScreen);
-		widthDesigned = Mathf.Clamp(widthDesigned, 0.3f,1.0f);
+		scale = Mathf.Min(widthRatio, heightRatio);
+		scale = Mathf.Clamp(scale, 0.3f,1.0f);
 		
 		// Enlarges the scale by 30%, so the result lies between 0.39 and 1.3.
-		widthDesigned += widthDesigned*0.30f;
+		scale += scale*0.30f;
 		
 		
 		// Draws nothing when lives is 0 or negative.
@@ -28,8 +28,8 @@ public class DisplayLives : MonoBehaviour {
 		
 			// Icons sit 135 scaled pixels apart, e.g. at scale 1.0 the third icon starts at x =
 			// 280.
-			GUI.DrawTexture( new Rect(10.0f+(135*widthDesigned)*i, 10.0f, 
-					LoadedAssets.lives.width*widthDesigned, LoadedAssets.lives.height*widthDesigned), LoadedAssets.lives );
+			GUI.DrawTexture( new Rect(10.0f+(135*scale)*i, 10.0f, 
+					LoadedAssets.lives.width*scale, LoadedAssets.lives.height*scale), LoadedAssets.lives );
 			
 		}
 		

@@ -93,15 +93,15 @@ public class GameButtons : MonoBehaviour {
 		for( int i = colourArray.Length; i > 1; i--)
 		{
 			// Next(i) gives 0 to i-1, so the element may stay where it is.
-			int randomNumber = _random.Next(i);
+			int randomIndex = _random.Next(i);
 			
-			T randomType = colourArray[randomNumber];
-			colourArray[randomNumber] = colourArray[i - 1];
-			colourArray[i - 1] = randomType;
+			T swappedColour = colourArray[randomIndex];
+			colourArray[randomIndex] = colourArray[i - 1];
+			colourArray[i - 1] = swappedColour;
 			
-			int randomInt = numberArray[randomNumber];
-			numberArray[randomNumber] = numberArray[i - 1];
-			numberArray[i - 1] = randomInt;
+			int swappedNumber = numberArray[randomIndex];
+			numberArray[randomIndex] = numberArray[i - 1];
+			numberArray[i - 1] = swappedNumber;
 		}
 	}
 	

@@ -157,14 +157,14 @@ public class GameThreeManager : MonoBehaviour {
 
 
 	void CheckScore(Vector3 _positionOfOutline, Vector3 _bailPos){
-		float _diffence = 0;
-		_diffence = _positionOfOutline.x - _bailPos.x;
-		if(_diffence < 0){_diffence = -_diffence;}
+		float _difference = 0;
+		_difference = _positionOfOutline.x - _bailPos.x;
+		if(_difference < 0){_difference = -_difference;}
 		// A bale more than 0.5 units off the target spot fails the game.
-		if(_diffence > 0.5f){failedGame = true;}
+		if(_difference > 0.5f){failedGame = true;}
 		// Dividing by 10 and then multiplying by 10 leaves the distance unchanged, so this is 200
 		// less 200 times the distance; for example, 0.25 units off adds 150.
-		int _scoreToAdd = (int)(200 * (1 - ((_diffence/10) * 10)));
+		int _scoreToAdd = (int)(200 * (1 - ((_difference/10) * 10)));
 		_scoreToAdd = Mathf.Clamp(_scoreToAdd, 0, 200);
 		score += _scoreToAdd;
 		

@@ -39,11 +39,11 @@ public class PausedScreen : MonoBehaviour {
         }
 
         // Background is drawn at 80% of its texture size, not scaled to the screen.
-        float heightAndWidth = pausedBackground.width * 0.8f;
+        float width = pausedBackground.width * 0.8f;
         float height = pausedBackground.height * 0.8f;
         float y = (Screen.height / 2) - height / 2;
 
-        GUI.DrawTexture(new Rect(Screen.width / 2 - heightAndWidth / 2, y, heightAndWidth, height), pausedBackground);
+        GUI.DrawTexture(new Rect(Screen.width / 2 - width / 2, y, width, height), pausedBackground);
 
         // Exit sits 130 pixels left of centre and 220 below the background's top edge, offset by
         // half the button's current scaled height.

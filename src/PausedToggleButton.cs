@@ -36,9 +36,9 @@ public class PausedToggleButton : MonoBehaviour {
         // Scale comes from the title background size so the button matches the title screen
         // layout.
         float widthAspect = (float)Screen.width / LoadedAssets.titleBackground.width;
-        float heighAspect = (float)Screen.height / LoadedAssets.titleBackground.height;
+        float heightAspect = (float)Screen.height / LoadedAssets.titleBackground.height;
 
-        smallest = Mathf.Min(widthAspect, heighAspect);
+        smallest = Mathf.Min(widthAspect, heightAspect);
 
         // Clamped to 0.4 to 1 then raised by 30%, so the final factor is 0.52 to 1.3; for example
         // 0.5 becomes 0.65.

@@ -11,7 +11,7 @@ internal class StaticDrawNumber : MonoBehaviour {
     {
         // Draws a number as digit textures loaded from Resources "Numbers/0" to "Numbers/9", with
         // "Numbers/N" as the minus sign.
-        bool isNegitive = false;
+        bool isNegative = false;
 
         // Zero is handled apart because the digit loops below produce no digits for it.
         if(_num == 0)
@@ -22,55 +22,55 @@ internal class StaticDrawNumber : MonoBehaviour {
         }
 
         //All numbers in order saved here.
-        List<long> num = new List<long>();
+        List<long> digits = new List<long>();
 
         // Digits come out least significant first, so the list is reversed; 305 gives 5, 0, 3 and
         // then 3, 0, 5.
-        if (_num > 0 && !isNegitive)
+        if (_num > 0 && !isNegative)
         {
             while (_num > 0)
             {
-                num.Add(_num % 10);
+                digits.Add(_num % 10);
                 _num /= 10;
             }
-            num.Reverse();
+            digits.Reverse();
         }
 
         // Reached with the original value only when it was negative, since the positive branch
         // leaves _num at 0.
         if(_num < 0)
         {
-            isNegitive = true;
+            isNegative = true;
         }
         
-        if(isNegitive)
+        if(isNegative)
         {
             _num = -_num;
 
             while (_num > 0)
             {
-                num.Add(_num % 10);
+                digits.Add(_num % 10);
                 _num /= 10;
             }
-            num.Reverse();
+            digits.Reverse();
         }
 
-        int negitiveOffset = 0;
+        int negativeOffset = 0;
 
         //Draw numbers.
-        for (int i = 0; i < num.Count; i++)
+        for (int i = 0; i < digits.Count; i++)
         {
-            if(isNegitive)
+            if(isNegative)
             {
-                Texture2D N = Resources.Load("Numbers/" + "N") as Texture2D;
-                GUI.DrawTexture(new Rect(_position.x, _position.y, N.width, N.height), N);
-                negitiveOffset = N.width;
+                Texture2D minus = Resources.Load("Numbers/" + "N") as Texture2D;
+                GUI.DrawTexture(new Rect(_position.x, _position.y, minus.width, minus.height), minus);
+                negativeOffset = minus.width;
             }
 
-            Texture2D texNum = Resources.Load("Numbers/" + num[i]) as Texture2D;
+            Texture2D texNum = Resources.Load("Numbers/" + digits[i]) as Texture2D;
             // Each digit steps by half its texture width plus 7 pixels, so digits overlap; the
             // minus sign width shifts all digits right.
-            GUI.DrawTexture(new Rect(_position.x + ((texNum.width / 2) * i + i * 7 + negitiveOffset), _position.y, texNum.width, texNum.height), texNum);
+            GUI.DrawTexture(new Rect(_position.x + ((texNum.width / 2) * i + i * 7 + negativeOffset), _position.y, texNum.width, texNum.height), texNum);
         }
     }//End of draw number.
 
@@ -80,7 +80,7 @@ internal class StaticDrawNumber : MonoBehaviour {
     /// </summary>
     public static void DrawNumebrNegitiveSupport(int _num, Vector2 _position)
     {
-        bool isNegitive = false;
+        bool isNegative = false;
 
         if (_num == 0)
         {
@@ -90,52 +90,52 @@ internal class StaticDrawNumber : MonoBehaviour {
         }
 
         //All numbers in order saved here.
-        List<int> num = new List<int>();
+        List<int> digits = new List<int>();
 
-        if (_num > 0 && !isNegitive)
+        if (_num > 0 && !isNegative)
         {
             while (_num > 0)
             {
-                num.Add(_num % 10);
+                digits.Add(_num % 10);
                 _num /= 10;
             }
-            num.Reverse();
+            digits.Reverse();
         }
 
         if (_num < 0)
         {
-            isNegitive = true;
+            isNegative = true;
         }
 
-        if (isNegitive)
+        if (isNegative)
         {
             _num = -_num;
 
             while (_num > 0)
             {
-                num.Add(_num % 10);
+                digits.Add(_num % 10);
                 _num /= 10;
             }
-            num.Reverse();
+            digits.Reverse();
         }
 
-        int negitiveOffset = 0;
+        int negativeOffset = 0;
 
         //Draw numbers.
-        for (int i = 0; i < num.Count; i++)
+        for (int i = 0; i < digits.Count; i++)
         {
-            if (isNegitive)
+            if (isNegative)
             {
-                Texture2D N = Resources.Load("Numbers/" + "N") as Texture2D;
+                Texture2D minus = Resources.Load("Numbers/" + "N") as Texture2D;
                 // The red tint stays on for the digits drawn after it, until reset to white at the
                 // end.
                 GUI.color = Color.red;
-                GUI.DrawTexture(new Rect(_position.x, _position.y, N.width, N.height), N);
-                negitiveOffset = N.width;
+                GUI.DrawTexture(new Rect(_position.x, _position.y, minus.width, minus.height), minus);
+                negativeOffset = minus.width;
             }
 
-            Texture2D texNum = Resources.Load("Numbers/" + num[i]) as Texture2D;
-            GUI.DrawTexture(new Rect(_position.x + ((texNum.width / 2) * i + i * 7 + negitiveOffset), _position.y, texNum.width, texNum.height), texNum);
+            Texture2D texNum = Resources.Load("Numbers/" + digits[i]) as Texture2D;
+            GUI.DrawTexture(new Rect(_position.x + ((texNum.width / 2) * i + i * 7 + negativeOffset), _position.y, texNum.width, texNum.height), texNum);
         }
 
         GUI.color = Color.white;

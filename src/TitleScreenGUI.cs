@@ -16,7 +16,7 @@ public class TitleScreenGUI : MonoBehaviour
 
     public Texture2D waveSprite;
 
-    Rect buttonOne; //Play button rect.
+    Rect playButtonRect;
 
     Rect englishButton;
     Rect welshButton;
@@ -200,17 +200,17 @@ public class TitleScreenGUI : MonoBehaviour
         // Ratio of screen to title background; the smaller ratio fits art inside the screen, the
         // larger one fills it.
         float widthAspect = (float)Screen.width / LoadedAssets.titleBackground.width;
-        float heighAspect = (float)Screen.height / LoadedAssets.titleBackground.height;
+        float heightAspect = (float)Screen.height / LoadedAssets.titleBackground.height;
 
         // Integer division, so s holds a whole number only.
         s = Screen.width / Screen.height;
 
-        smallest = Mathf.Min(widthAspect, heighAspect);
+        smallest = Mathf.Min(widthAspect, heightAspect);
 
         // Kept to 0.2 to 1 so art never grows past its texture size.
         smallest = Mathf.Clamp(smallest, 0.2f, 1f);
 
-        largest = Mathf.Max(widthAspect, heighAspect);
+        largest = Mathf.Max(widthAspect, heightAspect);
 
         //Draw background here for the scene.
         GUI.DrawTexture(new Rect(0, Screen.height / 2 - (LoadedAssets.titleBackground.height * largest / 2), LoadedAssets.titleBackground.width * largest, LoadedAssets.titleBackground.height * largest), LoadedAssets.titleBackground);
@@ -224,9 +224,9 @@ public class TitleScreenGUI : MonoBehaviour
 
         // Size uses the largest ratio clamped to 0.6 to 1, so the button stays big enough to tap
         // on small screens.
-        buttonOne = new Rect((Screen.width / 2) - (LoadedAssets.playButton.width / 2 * Mathf.Clamp(largest, 0.6f, 1) * playButtonScale), Screen.height - LoadedAssets.playButton.height * Mathf.Clamp(largest, 0.6f, 1) / 2 * playButtonScale - 200 * Mathf.Clamp(largest, 0.6f, 1), LoadedAssets.playButton.width * playButtonScale * Mathf.Clamp(largest, 0.6f, 1), LoadedAssets.playButton.height * playButtonScale * Mathf.Clamp(largest, 0.6f, 1));
+        playButtonRect = new Rect((Screen.width / 2) - (LoadedAssets.playButton.width / 2 * Mathf.Clamp(largest, 0.6f, 1) * playButtonScale), Screen.height - LoadedAssets.playButton.height * Mathf.Clamp(largest, 0.6f, 1) / 2 * playButtonScale - 200 * Mathf.Clamp(largest, 0.6f, 1), LoadedAssets.playButton.width * playButtonScale * Mathf.Clamp(largest, 0.6f, 1), LoadedAssets.playButton.height * playButtonScale * Mathf.Clamp(largest, 0.6f, 1));
 
-        if (buttonOne.Contains(Event.current.mousePosition))
+        if (playButtonRect.Contains(Event.current.mousePosition))
         {
             playButtonScale += 0.05f;
             playButtonScale = Mathf.Clamp(playButtonScale, 0.6f, 0.7f);
@@ -238,7 +238,7 @@ public class TitleScreenGUI : MonoBehaviour
         }
 
         //Then when pressed, goto Second screen.
-        if (GUI.Button(buttonOne, LoadedAssets.playButton, GUIStyle.none))
+        if (GUI.Button(playButtonRect, LoadedAssets.playButton, GUIStyle.none))
         {
             audioSource.clip = LoadedAssets.button;
             audioSource.Play();
