@@ -196,14 +196,10 @@ public class TitleScreenGUI : MonoBehaviour
     {
         float smallest = 0;
         float largest = 0;
-        float s;
         // Ratio of screen to title background; the smaller ratio fits art inside the screen, the
         // larger one fills it.
         float widthAspect = (float)Screen.width / LoadedAssets.titleBackground.width;
         float heightAspect = (float)Screen.height / LoadedAssets.titleBackground.height;
-
-        // Integer division, so s holds a whole number only.
-        s = Screen.width / Screen.height;
 
         smallest = Mathf.Min(widthAspect, heightAspect);
 
